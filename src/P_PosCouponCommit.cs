@@ -39,10 +39,7 @@ namespace Erplib
     public class P_PosCouponCommitInfo
     {
         public Int32 couponType;
-        /// <summary>
-        /// The field is named balanceField, so it serializes under that name, not as balance.
-        /// </summary>
-        public double balanceField;
+        public double balance;
 
     }
 
