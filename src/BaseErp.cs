@@ -37,11 +37,9 @@ namespace Erplib
             catch (Exception ex)
             {
                 log.Error("ErpInterface", pram, ex);
-                // On a transport error the exception text is returned where the JSON reply would
-                // be. Every caller passes this string straight to JObject parsing without checking
-                // it, so a failed call surfaces as a parsing exception in the caller rather than
-                // as -1.
-                return ex.Message;
+                // On a transport error a failure reply is made up in the service's own form, so
+                // every caller returns -1 with the exception text in rMsg.
+                return JsonConvert.SerializeObject(new { FLAG = "-1", MSG = ex.Message, CONTENT = "" });
             }
         }
 
