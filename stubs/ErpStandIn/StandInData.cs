@@ -10,11 +10,11 @@ namespace ErpStandIn
 {
     public static class StandInData
     {
-        /// <summary>Reads data.json beside this assembly.</summary>
+        /// <summary>Reads data.json beside the running program.</summary>
         public static JObject Load()
         {
-            string folder = Path.GetDirectoryName(typeof(StandInData).Assembly.Location);
-            return JObject.Parse(File.ReadAllText(Path.Combine(folder, "data.json"), Encoding.UTF8));
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json");
+            return JObject.Parse(File.ReadAllText(path, Encoding.UTF8));
         }
     }
 
