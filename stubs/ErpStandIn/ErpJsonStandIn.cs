@@ -251,13 +251,14 @@ namespace ErpStandIn
             return Ok(new JObject { [key] = new JArray(Bills(args, table, byVipType)) });
         }
 
+        /// <summary>The volume-discount bills, with the rules that they name.</summary>
         private JObject SrchGTSPLF(JObject args)
         {
-            if (SalesCode((string)args["productId"]) == null) return Fail("商品不存在:" + args["productId"]);
-            var bills = Bills(args, "GTSPLF", false);
-            var ruleIds = bills.Select(b => (string)b["LFGZID"]).ToList();
-            return Ok(new JObject { ["GTSPLFInfo"] = new JArray(bills),
-                ["LFGZInfo"] = new JArray(Table("LFGZ").Where(r => ruleIds.Contains((string)r["ID"]))) });
+            var reply = SrchDiscount(args, "GTSPLFInfo", "GTSPLF", false);
+            if ((string)reply["FLAG"] != "0") return reply;
+            var ruleIds = reply["CONTENT"]["GTSPLFInfo"].Select(b => (string)b["LFGZID"]).ToList();
+            reply["CONTENT"]["LFGZInfo"] = new JArray(Table("LFGZ").Where(r => ruleIds.Contains((string)r["ID"])));
+            return reply;
         }
     }
 }
