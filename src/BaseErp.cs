@@ -443,8 +443,8 @@ namespace Erplib
                     productAmount = erpOrderItemSubmitInfo.productNum.ToString("F0"),
                     productRootId = erpOrderItemSubmitInfo.productRootId,
                     deptCode = erpOrderItemSubmitInfo.deptCode,
-                    frontDiscount = (erpOrderItemSubmitInfo.backDiscount * 100).ToString("F0"),
-                    backDiscount = (erpOrderItemSubmitInfo.frontDiscount * 100).ToString("F0"),
+                    frontDiscount = (erpOrderItemSubmitInfo.frontDiscount * 100).ToString("F0"),
+                    backDiscount = (erpOrderItemSubmitInfo.backDiscount * 100).ToString("F0"),
                     lineID = erpOrderItemSubmitInfo.productInx
                 });
             }
@@ -613,8 +613,8 @@ namespace Erplib
                     productAmount = erpOrderItemSubmitInfo.productNum.ToString("F0"),
                     productRootId = erpOrderItemSubmitInfo.productRootId,
                     deptCode = erpOrderItemSubmitInfo.deptCode,
-                    frontDiscount = (erpOrderItemSubmitInfo.backDiscount * 100).ToString("F0"),
-                    backDiscount = (erpOrderItemSubmitInfo.frontDiscount * 100).ToString("F0"),
+                    frontDiscount = (erpOrderItemSubmitInfo.frontDiscount * 100).ToString("F0"),
+                    backDiscount = (erpOrderItemSubmitInfo.backDiscount * 100).ToString("F0"),
                     lineID = erpOrderItemSubmitInfo.productInx
                 });
             }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using ErpStandIn;
 using Xunit;
 
 namespace Erplib.Tests
@@ -15,7 +16,7 @@ namespace Erplib.Tests
                 jlbh = jlbh, shopId = "S01", deptCode = "02", saler = saler, vipType = "1",
                 erpOrderItemSubmitInfoList = new List<ErpOrderItemSubmitInfo> { new ErpOrderItemSubmitInfo {
                     productId = "20021", productCode = "6901000000021", productName = "牛仔裤 蓝 32",
-                    productAmount = 259m, productNum = 1, deptCode = "02", productInx = 1 } }
+                    productAmount = 259m, productNum = 1, deptCode = "02", productInx = 1, frontDiscount = 10m, backDiscount = 2.5m } }
             };
         }
 
@@ -35,6 +36,12 @@ namespace Erplib.Tests
             string rMsg;
             Assert.Equal(0, erp.ErpRefundOrderSubmit(refund, out result, out rMsg));
             return result.erpjlbh;
+        }
+
+        private static string[] SentDiscounts(ErpJsonStandIn standIn, string erpJlbh)
+        {
+            var line = standIn.orders.Single(o => (string)o["ERPDDH"] == erpJlbh)["EGOODSCHkList"][0];
+            return new[] { (string)line["frontDiscount"], (string)line["backDiscount"] };
         }
 
         private static List<DPOrderResultInfo> Search(BaseErp erp, string erpJlbh)
@@ -188,10 +195,11 @@ namespace Erplib.Tests
         public void ErpOrderSubmitSavesANewOrderAndEditsItUnderTheSameNumber()
         {
             BaseErp erp;
-            using (StandIns.Erp(out erp))
+            using (var standIn = (ErpJsonStandIn)StandIns.Erp(out erp))
             {
                 string number = Submit(erp, Order("B1003"));
                 Assert.False(string.IsNullOrEmpty(number));
+                Assert.Equal(new[] { "1000", "250" }, SentDiscounts(standIn, number));
                 Assert.NotEqual(number, Submit(erp, Order("B1004")));
                 Assert.Equal(number, Submit(erp, Order("B1003", "赵六"), true));
                 Assert.Equal("赵六", Assert.Single(Search(erp, number)).DJRMC);
@@ -246,11 +254,12 @@ namespace Erplib.Tests
         public void ErpRefundOrderSubmitSavesARefundOfAStoredOrder()
         {
             BaseErp erp;
-            using (StandIns.Erp(out erp))
+            using (var standIn = (ErpJsonStandIn)StandIns.Erp(out erp))
             {
                 string number = Submit(erp, Order("B1008"));
                 string refund = SubmitRefund(erp, "R1008", number);
                 Assert.NotEqual(number, refund);
+                Assert.Equal(new[] { "1000", "250" }, SentDiscounts(standIn, refund));
                 Assert.Single(Search(erp, refund));
             }
         }

@@ -18,7 +18,8 @@ namespace ErpStandIn
         private static readonly XNamespace Tempuri = "http://tempuri.org/";
 
         private readonly JObject data;
-        private readonly List<JObject> orders = new List<JObject>();
+        /// <summary>The orders as they were sent, with the ERP number and state added.</summary>
+        public readonly List<JObject> orders = new List<JObject>();
         private int lastOrderNo = 90000;
 
         public ErpJsonStandIn(int port, JObject allData) : base(port)
