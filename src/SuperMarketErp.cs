@@ -117,9 +117,7 @@ namespace Erplib
                 rMsg = "";
                 List<object> objl = new List<object>();//调erp的实参存放
  
-                // r starts false, so an empty input list returns -1 even though nothing was out of
-                // stock.
-                bool r = false;//结果
+                bool r = true;//结果
                 foreach (StockProductInfo item in stockProductInfoList)
                 {
                     // Items are checked one at a time. A non-numeric productId, shopId or saleNum
