@@ -65,19 +65,19 @@ namespace Erplib
                 // CONTENT is turned into text and parsed again. This works whether the service
                 // sends CONTENT as a nested object or as a string holding JSON, because
                 // JToken.ToString gives the JSON text for an object and the raw text for a string.
-                JObject jboj = JsonConvert.DeserializeObject<JObject>(nr);
-                string childList = jboj["SPKSMInfo"].ToString();
+                JObject jContent = JsonConvert.DeserializeObject<JObject>(nr);
+                string childList = jContent["SPKSMInfo"].ToString();
                 // The cast requires SPKSMInfo to be a JSON array. An empty array gives an empty
                 // list and still returns 0, so callers must check Count rather than null.
-                var jNrrayone = (JArray)JsonConvert.DeserializeObject(childList);
+                var jArray = (JArray)JsonConvert.DeserializeObject(childList);
                 ksmInfoList = new List<SingleKSMResultInfo>();
-                for (int i = 0; i < jNrrayone.Count; i++)
+                for (int i = 0; i < jArray.Count; i++)
                 {
                     // Only KSMSP_ID and MC are copied. Any other fields in each element are
                     // dropped.
                     ksmInfoList.Add(new SingleKSMResultInfo() {
-                        KSMSP_ID = jNrrayone[i]["KSMSP_ID"].ToString(),
-                        MC = jNrrayone[i]["MC"].ToString()
+                        KSMSP_ID = jArray[i]["KSMSP_ID"].ToString(),
+                        MC = jArray[i]["MC"].ToString()
                     });
 
                 }
@@ -104,22 +104,22 @@ namespace Erplib
             string nr = jObject.Root["CONTENT"].ToString();
             if (bz == "0")
             {
-                JObject jboj = JsonConvert.DeserializeObject<JObject>(nr);
-                string childList = jboj["SPXSMInfo"].ToString();
+                JObject jContent = JsonConvert.DeserializeObject<JObject>(nr);
+                string childList = jContent["SPXSMInfo"].ToString();
                 // The array is read from SPXSMInfo. Each field is read with ToString, so a JSON
                 // null becomes an empty string and a missing field throws.
-                var jNrrayone = (JArray)JsonConvert.DeserializeObject(childList);
+                var jArray = (JArray)JsonConvert.DeserializeObject(childList);
                 xsmInfoList = new List<SingleXSMResultInfo>();
-                for (int i = 0; i < jNrrayone.Count; i++)
+                for (int i = 0; i < jArray.Count; i++)
                 {
                     xsmInfoList.Add(new SingleXSMResultInfo()
                     {
-                        DEPTID = jNrrayone[i]["DEPTID"].ToString(),
-                        XSMSP_ID = jNrrayone[i]["XSMSP_ID"].ToString(),
-                        SX1 = jNrrayone[i]["SX1"].ToString(),
-                        SX2 = jNrrayone[i]["SX2"].ToString(),
-                        LSDJ = jNrrayone[i]["LSDJ"].ToString(),
-                        KCSL = jNrrayone[i]["KCSL"].ToString(),
+                        DEPTID = jArray[i]["DEPTID"].ToString(),
+                        XSMSP_ID = jArray[i]["XSMSP_ID"].ToString(),
+                        SX1 = jArray[i]["SX1"].ToString(),
+                        SX2 = jArray[i]["SX2"].ToString(),
+                        LSDJ = jArray[i]["LSDJ"].ToString(),
+                        KCSL = jArray[i]["KCSL"].ToString(),
                     });
 
                 }
@@ -145,19 +145,19 @@ namespace Erplib
             string nr = jObject.Root["CONTENT"].ToString();
             if (bz == "0")
             {
-                JObject jboj = JsonConvert.DeserializeObject<JObject>(nr);
+                JObject jContent = JsonConvert.DeserializeObject<JObject>(nr);
                 // This reply uses the key ListSPSX, unlike the SP*Info keys used by the other
                 // queries.
-                string childList = jboj["ListSPSX"].ToString();
-                var jNrrayone = (JArray)JsonConvert.DeserializeObject(childList);
+                string childList = jContent["ListSPSX"].ToString();
+                var jArray = (JArray)JsonConvert.DeserializeObject(childList);
                 spsxInfoList = new List<SingleSPSXResultInfo>();
-                for (int i = 0; i < jNrrayone.Count; i++)
+                for (int i = 0; i < jArray.Count; i++)
                 {
                     spsxInfoList.Add(new SingleSPSXResultInfo()
                     {
-                        KSMSP_ID = jNrrayone[i]["KSMSP_ID"].ToString(),
-                        SX1 = jNrrayone[i]["SX1"].ToString(),
-                        SX2 = jNrrayone[i]["SX2"].ToString(),
+                        KSMSP_ID = jArray[i]["KSMSP_ID"].ToString(),
+                        SX1 = jArray[i]["SX1"].ToString(),
+                        SX2 = jArray[i]["SX2"].ToString(),
                     });
 
                 }
@@ -234,23 +234,23 @@ namespace Erplib
             string nr = jObject.Root["CONTENT"].ToString();
             if (bz == "0")
             {
-                JObject jboj = JsonConvert.DeserializeObject<JObject>(nr);
-                string childList = jboj["SPXSMInfo"].ToString();
-                var jNrrayone = (JArray)JsonConvert.DeserializeObject(childList);
+                JObject jContent = JsonConvert.DeserializeObject<JObject>(nr);
+                string childList = jContent["SPXSMInfo"].ToString();
+                var jArray = (JArray)JsonConvert.DeserializeObject(childList);
                 xsmInfoList = new List<SingleXSMResultInfo>();
-                for (int i = 0; i < jNrrayone.Count; i++)
+                for (int i = 0; i < jArray.Count; i++)
                 {
                     xsmInfoList.Add(new SingleXSMResultInfo()
                     {
-                        DEPTID = jNrrayone[i]["DEPTID"].ToString(),
-                        HSMSP_ID = jNrrayone[i]["HSMSP_ID"].ToString(),
-                        KCSL = jNrrayone[i]["KCSL"].ToString(),
-                        KSMSP_ID = jNrrayone[i]["KSMSP_ID"].ToString(),
-                        LSDJ = jNrrayone[i]["LSDJ"].ToString(),
-                        NAME = jNrrayone[i]["NAME"].ToString(),
-                        SX1 = jNrrayone[i]["SX1"].ToString(),
-                        SX2 = jNrrayone[i]["SX2"].ToString(),
-                        XSMSP_ID = jNrrayone[i]["XSMSP_ID"].ToString(),
+                        DEPTID = jArray[i]["DEPTID"].ToString(),
+                        HSMSP_ID = jArray[i]["HSMSP_ID"].ToString(),
+                        KCSL = jArray[i]["KCSL"].ToString(),
+                        KSMSP_ID = jArray[i]["KSMSP_ID"].ToString(),
+                        LSDJ = jArray[i]["LSDJ"].ToString(),
+                        NAME = jArray[i]["NAME"].ToString(),
+                        SX1 = jArray[i]["SX1"].ToString(),
+                        SX2 = jArray[i]["SX2"].ToString(),
+                        XSMSP_ID = jArray[i]["XSMSP_ID"].ToString(),
                     });
 
                 }
@@ -310,22 +310,22 @@ namespace Erplib
 
             if (bz == "0")
             {
-                JObject jboj = JsonConvert.DeserializeObject<JObject>(nr);
+                JObject jContent = JsonConvert.DeserializeObject<JObject>(nr);
 
-                string childList = jboj["ListStock"].ToString();
-                var jNrrayone = (JArray)JsonConvert.DeserializeObject(childList);
+                string childList = jContent["ListStock"].ToString();
+                var jArray = (JArray)JsonConvert.DeserializeObject(childList);
                 stockProductResultInfoList = new List<StockProductResultInfo>();
-                for (int i = 0; i < jNrrayone.Count; i++)
+                for (int i = 0; i < jArray.Count; i++)
                 {
                     // The reply uses different names again: DeptId, WebCount, SaleGoodsId and
                     // ShopId. productCount stays the text the service sent and is not parsed as a
                     // number.
                     stockProductResultInfoList.Add(new StockProductResultInfo
                     {
-                        deptCode = jNrrayone[i]["DeptId"].ToString(),
-                        productCount = jNrrayone[i]["WebCount"].ToString(),
-                        productId = jNrrayone[i]["SaleGoodsId"].ToString(),
-                        shopId = jNrrayone[i]["ShopId"].ToString()
+                        deptCode = jArray[i]["DeptId"].ToString(),
+                        productCount = jArray[i]["WebCount"].ToString(),
+                        productId = jArray[i]["SaleGoodsId"].ToString(),
+                        shopId = jArray[i]["ShopId"].ToString()
                     });
                 }
                 return 0;
@@ -354,20 +354,20 @@ namespace Erplib
 
             if (bz == "0")
             {
-                JObject jboj = JsonConvert.DeserializeObject<JObject>(nr);
+                JObject jContent = JsonConvert.DeserializeObject<JObject>(nr);
 
-                string childList = jboj["OrderInfo"].ToString();
-                var jNrrayone = (JArray)JsonConvert.DeserializeObject(childList);
+                string childList = jContent["OrderInfo"].ToString();
+                var jArray = (JArray)JsonConvert.DeserializeObject(childList);
                 resultInfoList = new List<DPOrderResultInfo>();
-                for (int i = 0; i < jNrrayone.Count; i++)
+                for (int i = 0; i < jArray.Count; i++)
                 {
                     resultInfoList.Add(new DPOrderResultInfo
                     {
-                        JLBH = jNrrayone[i]["KSMSP_ID"].ToString(),
-                        SKTNO = jNrrayone[i]["SKTNO"].ToString(),
-                        DJRMC = jNrrayone[i]["DJRMC"].ToString(),
-                        FKQK = jNrrayone[i]["FKQK"].ToString(),
-                        DJSJ = jNrrayone[i]["DJSJ"].ToString(),
+                        JLBH = jArray[i]["KSMSP_ID"].ToString(),
+                        SKTNO = jArray[i]["SKTNO"].ToString(),
+                        DJRMC = jArray[i]["DJRMC"].ToString(),
+                        FKQK = jArray[i]["FKQK"].ToString(),
+                        DJSJ = jArray[i]["DJSJ"].ToString(),
                     });
                 }
                 return 0;
@@ -398,20 +398,20 @@ namespace Erplib
 
             if (bz == "0")
             {
-                JObject jboj = JsonConvert.DeserializeObject<JObject>(nr);
+                JObject jContent = JsonConvert.DeserializeObject<JObject>(nr);
 
-                string childList = jboj["OrderInfo"].ToString();
-                var jNrrayone = (JArray)JsonConvert.DeserializeObject(childList);
+                string childList = jContent["OrderInfo"].ToString();
+                var jArray = (JArray)JsonConvert.DeserializeObject(childList);
                 resultInfoList = new List<SrchDPOrder_XSMResultInfo>();
-                for (int i = 0; i < jNrrayone.Count; i++)
+                for (int i = 0; i < jArray.Count; i++)
                 {
                     resultInfoList.Add(new SrchDPOrder_XSMResultInfo
                     {
-                        JLBH = jNrrayone[i]["KSMSP_ID"].ToString(),
-                        SKTNO = jNrrayone[i]["SKTNO"].ToString(),
-                        DJRMC = jNrrayone[i]["DJRMC"].ToString(),
-                        FKQK = jNrrayone[i]["FKQK"].ToString(),
-                        DJSJ = jNrrayone[i]["DJSJ"].ToString(),
+                        JLBH = jArray[i]["KSMSP_ID"].ToString(),
+                        SKTNO = jArray[i]["SKTNO"].ToString(),
+                        DJRMC = jArray[i]["DJRMC"].ToString(),
+                        FKQK = jArray[i]["FKQK"].ToString(),
+                        DJSJ = jArray[i]["DJSJ"].ToString(),
                     });
                 }
                 return 0;
@@ -478,11 +478,11 @@ namespace Erplib
 
             if (bz == "0")
             {
-                JObject jboj = JsonConvert.DeserializeObject<JObject>(nr);
+                JObject jContent = JsonConvert.DeserializeObject<JObject>(nr);
                 // On success the reply's CONTENT must hold ERPDDH. It is returned as erpjlbh, and
                 // a missing ERPDDH throws after the order has already been saved on the service
                 // side.
-                string erpjlbh = jboj["ERPDDH"].ToString();
+                string erpjlbh = jContent["ERPDDH"].ToString();
                 erpOrderItemSubmitResultInfo = new ErpOrderItemSubmitResultInfo { erpjlbh = erpjlbh };
                 return 0;
             }
@@ -647,8 +647,8 @@ namespace Erplib
 
             if (bz == "0")
             {
-                JObject jboj = JsonConvert.DeserializeObject<JObject>(nr);
-                string erpjlbh = jboj["ERPDDH"].ToString();
+                JObject jContent = JsonConvert.DeserializeObject<JObject>(nr);
+                string erpjlbh = jContent["ERPDDH"].ToString();
                 erpOrderItemSubmitResultInfo = new ErpOrderItemSubmitResultInfo { erpjlbh = erpjlbh };
                 return 0;
             }
@@ -791,33 +791,33 @@ namespace Erplib
 
             if (bz == "0")
             {
-                JObject jboj = JsonConvert.DeserializeObject<JObject>(nr);
+                JObject jContent = JsonConvert.DeserializeObject<JObject>(nr);
 
-                string childList = jboj["GTSPZKInfo"].ToString();
-                var jNrrayone = (JArray)JsonConvert.DeserializeObject(childList);
+                string childList = jContent["GTSPZKInfo"].ToString();
+                var jArray = (JArray)JsonConvert.DeserializeObject(childList);
 
                 // Only the first array element is read, because the loop breaks after one pass.
                 // With an empty array the result stays null while the method still returns 0, so
                 // callers must check for null on success.
-                for (int i = 0; i < jNrrayone.Count; i++)
+                for (int i = 0; i < jArray.Count; i++)
                 {
                     productDisResultInfo = new ProductDisResultInfo();
-                    productDisResultInfo.beginTime = jNrrayone[i]["CXRQ1"].ToString();
-                    productDisResultInfo.endTime = jNrrayone[i]["CXRQ2"].ToString();
-                    productDisResultInfo.BJ_CJ = jNrrayone[i]["BJ_CJ"].ToString();
-                    productDisResultInfo.deptCode = jNrrayone[i]["DEPTID"].ToString();
-                    productDisResultInfo.discountAmount = jNrrayone[i]["ZKJE"].ToString();
-                    productDisResultInfo.JLBH = jNrrayone[i]["JLBH"].ToString();
-                    productDisResultInfo.productId = jNrrayone[i]["SP_ID"].ToString();
+                    productDisResultInfo.beginTime = jArray[i]["CXRQ1"].ToString();
+                    productDisResultInfo.endTime = jArray[i]["CXRQ2"].ToString();
+                    productDisResultInfo.BJ_CJ = jArray[i]["BJ_CJ"].ToString();
+                    productDisResultInfo.deptCode = jArray[i]["DEPTID"].ToString();
+                    productDisResultInfo.discountAmount = jArray[i]["ZKJE"].ToString();
+                    productDisResultInfo.JLBH = jArray[i]["JLBH"].ToString();
+                    productDisResultInfo.productId = jArray[i]["SP_ID"].ToString();
                     // The rate, amount and price are kept as the service's text and are not parsed
                     // or scaled.
-                    productDisResultInfo.rateDiscount = jNrrayone[i]["ZKL"].ToString();
-                    productDisResultInfo.REFNO = jNrrayone[i]["REFNO"].ToString();
-                    productDisResultInfo.productPrice = jNrrayone[i]["LSDJ"].ToString();
+                    productDisResultInfo.rateDiscount = jArray[i]["ZKL"].ToString();
+                    productDisResultInfo.REFNO = jArray[i]["REFNO"].ToString();
+                    productDisResultInfo.productPrice = jArray[i]["LSDJ"].ToString();
 
-                    productDisResultInfo.CANZKSL = jNrrayone[i]["CANZKSL"].ToString();
-                    productDisResultInfo.XLZKLX = jNrrayone[i]["XLZKLX"].ToString();
-                    productDisResultInfo.FDINX = jNrrayone[i]["INX"].ToString();
+                    productDisResultInfo.CANZKSL = jArray[i]["CANZKSL"].ToString();
+                    productDisResultInfo.XLZKLX = jArray[i]["XLZKLX"].ToString();
+                    productDisResultInfo.FDINX = jArray[i]["INX"].ToString();
                     // shopId is copied from the request, not from the reply.
                     productDisResultInfo.shopId = productDisInfo.shopId;
                     break;
@@ -861,27 +861,27 @@ namespace Erplib
 
             if (bz == "0")
             {
-                JObject jboj = JsonConvert.DeserializeObject<JObject>(nr);
+                JObject jContent = JsonConvert.DeserializeObject<JObject>(nr);
 
-                string childList = jboj["GTSPLFInfo"].ToString();
-                var jNrrayone = (JArray)JsonConvert.DeserializeObject(childList);
+                string childList = jContent["GTSPLFInfo"].ToString();
+                var jArray = (JArray)JsonConvert.DeserializeObject(childList);
                 // The result is created before the loop so it is never null on success, even when
                 // GTSPLFInfo is empty. The rules list below then hangs on an object with empty
                 // fields.
                 productDis2ResultInfo = new ProductDis2ResultInfo();
-                for (int i = 0; i < jNrrayone.Count; i++)
+                for (int i = 0; i < jArray.Count; i++)
                 {
 
                     // As with the single discount, only the first GTSPLFInfo element is kept.
                     productDis2ResultInfo = new ProductDis2ResultInfo();
-                    productDis2ResultInfo.beginTime = jNrrayone[i]["CXRQ1"].ToString();
-                    productDis2ResultInfo.endTime = jNrrayone[i]["CXRQ2"].ToString();
-                    productDis2ResultInfo.BJ_CJ = jNrrayone[i]["BJ_CJ"].ToString();
-                    productDis2ResultInfo.deptCode = jNrrayone[i]["DEPTID"].ToString();
-                    productDis2ResultInfo.JLBH = jNrrayone[i]["JLBH"].ToString();
-                    productDis2ResultInfo.productId = jNrrayone[i]["SP_ID"].ToString();
-                    productDis2ResultInfo.REFNO = jNrrayone[i]["REFNO"].ToString();
-                    productDis2ResultInfo.promRulesId = jNrrayone[i]["LFGZID"].ToString();
+                    productDis2ResultInfo.beginTime = jArray[i]["CXRQ1"].ToString();
+                    productDis2ResultInfo.endTime = jArray[i]["CXRQ2"].ToString();
+                    productDis2ResultInfo.BJ_CJ = jArray[i]["BJ_CJ"].ToString();
+                    productDis2ResultInfo.deptCode = jArray[i]["DEPTID"].ToString();
+                    productDis2ResultInfo.JLBH = jArray[i]["JLBH"].ToString();
+                    productDis2ResultInfo.productId = jArray[i]["SP_ID"].ToString();
+                    productDis2ResultInfo.REFNO = jArray[i]["REFNO"].ToString();
+                    productDis2ResultInfo.promRulesId = jArray[i]["LFGZID"].ToString();
                     productDis2ResultInfo.shopId = productDisInfo.shopId;
                     break;
                 }
@@ -889,18 +889,18 @@ namespace Erplib
                 // All LFGZInfo rules are attached regardless of their ID. They are not filtered
                 // against the promRulesId read above, so callers that need the match must compare
                 // the IDs themselves.
-                childList = jboj["LFGZInfo"].ToString();
-                jNrrayone = (JArray)JsonConvert.DeserializeObject(childList);
+                childList = jContent["LFGZInfo"].ToString();
+                jArray = (JArray)JsonConvert.DeserializeObject(childList);
                 // Each rule keeps quantity (SL), rule ID and rate as text, in the order the
                 // service sent them.
                 productDis2ResultInfo.promRulesInfoList = new List<PromRulesInfo>();
-                for (int j = 0; j < jNrrayone.Count; j++)
+                for (int j = 0; j < jArray.Count; j++)
                 {
                     productDis2ResultInfo.promRulesInfoList.Add(new PromRulesInfo
                     {
-                        productNum = jNrrayone[j]["SL"].ToString(),
-                        promRulesId = jNrrayone[j]["ID"].ToString(),
-                        rateDiscount = jNrrayone[j]["ZKL"].ToString()
+                        productNum = jArray[j]["SL"].ToString(),
+                        promRulesId = jArray[j]["ID"].ToString(),
+                        rateDiscount = jArray[j]["ZKL"].ToString()
                     });
                 }
 
@@ -945,28 +945,28 @@ namespace Erplib
 
             if (bz == "0")
             {
-                JObject jboj = JsonConvert.DeserializeObject<JObject>(nr);
-                string childList = jboj["GTSPZSZInfo"].ToString();
+                JObject jContent = JsonConvert.DeserializeObject<JObject>(nr);
+                string childList = jContent["GTSPZSZInfo"].ToString();
 
-                var jNrrayone = (JArray)JsonConvert.DeserializeObject(childList);
+                var jArray = (JArray)JsonConvert.DeserializeObject(childList);
 
                 // Only the first GTSPZSZInfo element is used. An empty array leaves the result
                 // null while still returning 0.
-                for (int i = 0; i < jNrrayone.Count; i++)
+                for (int i = 0; i < jArray.Count; i++)
                 {
                     productDisAndDisResultInfo = new ProductDisAndDisResultInfo();
                     // The date range comes from CXRQ1 and CXRQ2, and the time-of-day range from
                     // KSSJ and JSSJ. They are stored separately as beginDate/endDate and
                     // beginTime/endTime.
-                    productDisAndDisResultInfo.beginDate = jNrrayone[i]["CXRQ1"].ToString();
-                    productDisAndDisResultInfo.endDate = jNrrayone[i]["CXRQ2"].ToString();
-                    productDisAndDisResultInfo.BJ_CJ = jNrrayone[i]["BJ_CJ"].ToString();
-                    productDisAndDisResultInfo.JLBH = jNrrayone[i]["JLBH"].ToString();
-                    productDisAndDisResultInfo.beginTime = jNrrayone[i]["KSSJ"].ToString();
-                    productDisAndDisResultInfo.endTime = jNrrayone[i]["JSSJ"].ToString();
+                    productDisAndDisResultInfo.beginDate = jArray[i]["CXRQ1"].ToString();
+                    productDisAndDisResultInfo.endDate = jArray[i]["CXRQ2"].ToString();
+                    productDisAndDisResultInfo.BJ_CJ = jArray[i]["BJ_CJ"].ToString();
+                    productDisAndDisResultInfo.JLBH = jArray[i]["JLBH"].ToString();
+                    productDisAndDisResultInfo.beginTime = jArray[i]["KSSJ"].ToString();
+                    productDisAndDisResultInfo.endTime = jArray[i]["JSSJ"].ToString();
                     // productId and shopId are taken from the request rather than the reply.
                     productDisAndDisResultInfo.productId = productDisAndDisInfo.productId;
-                    productDisAndDisResultInfo.rateDiscountBegin = jNrrayone[i]["ZKQD"].ToString();
+                    productDisAndDisResultInfo.rateDiscountBegin = jArray[i]["ZKQD"].ToString();
                     productDisAndDisResultInfo.shopId = productDisAndDisInfo.shopId;
                     break;
                 }
