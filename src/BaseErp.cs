@@ -284,10 +284,10 @@ namespace Erplib
             // Each item is remapped to the service's field names: productId becomes Saleidrgcd,
             // deptCode becomes bmmdrgcd, shopId becomes shopidrgcd and merchantCode becomes
             // delrygcd. A null input list throws at the foreach.
-            List<object> seedsList = new List<object>();
+            List<object> itemList = new List<object>();
             foreach (StockProductInfo stockProductInfo in stockProductInfoList)
             {
-                seedsList.Add(new
+                itemList.Add(new
                 {
                     Saleidrgcd = stockProductInfo.productId,
                     bmmdrgcd = stockProductInfo.deptCode,
@@ -295,7 +295,7 @@ namespace Erplib
                     delrygcd = stockProductInfo.merchantCode
                 });
             }
-            var jsonStr = JsonConvert.SerializeObject(seedsList);
+            var jsonStr = JsonConvert.SerializeObject(itemList);
 
 
             string strPar = "{\"FUNCNAME\":\"GetStock\",\"args\":{\"ListSaleGoodsForWeb\":" + jsonStr + "}}";
@@ -430,11 +430,11 @@ namespace Erplib
             rMsg = "";
             erpOrderItemSubmitResultInfo = null;
 
-            List<object> seedsList = new List<object>();
+            List<object> itemList = new List<object>();
             // A null item list throws here before anything is sent.
             foreach (ErpOrderItemSubmitInfo erpOrderItemSubmitInfo in erpOrderSubmintInfo.erpOrderItemSubmitInfoList)
             {
-                seedsList.Add(new
+                itemList.Add(new
                 {
                     Saleidrgcd = erpOrderItemSubmitInfo.productId,
                     barcode = erpOrderItemSubmitInfo.productCode,
@@ -463,7 +463,7 @@ namespace Erplib
                 vipid = erpOrderSubmintInfo.vipId,
                 jlbh = erpOrderSubmintInfo.jlbh,
                 isedit = isUpdate ? "1" : "0",
-                EGOODSCHkList = seedsList
+                EGOODSCHkList = itemList
             };
 
             string jsonStr = JsonConvert.SerializeObject(data);
@@ -497,17 +497,17 @@ namespace Erplib
         public int ErpOrderCancel(List<string> jlbhList, out string rMsg)
         {
             rMsg = "";
-            List<object> seedsList = new List<object>();
+            List<object> itemList = new List<object>();
             // Each number is wrapped as {"jlbh":...} inside args.DDH. An empty list still calls
             // CancelOrder with an empty array, and a null list throws.
             foreach (string jlbh in jlbhList)
             {
-                seedsList.Add(new
+                itemList.Add(new
                 {
                     jlbh = jlbh
                 });
             }
-            var jsonStr = JsonConvert.SerializeObject(seedsList);
+            var jsonStr = JsonConvert.SerializeObject(itemList);
             string strPar = "{\"FUNCNAME\":\"CancelOrder\",\"args\":{\"DDH\":" + jsonStr + "}}";
             string result = ServiceInterface(strPar);
 
@@ -601,10 +601,10 @@ namespace Erplib
             rMsg = "";
             erpOrderItemSubmitResultInfo = null;
 
-            List<object> seedsList = new List<object>();
+            List<object> itemList = new List<object>();
             foreach (ErpOrderItemSubmitInfo erpOrderItemSubmitInfo in erpOrderSubmintInfo.erpOrderItemSubmitInfoList)
             {
-                seedsList.Add(new
+                itemList.Add(new
                 {
                     Saleidrgcd = erpOrderItemSubmitInfo.productId,
                     barcode = erpOrderItemSubmitInfo.productCode,
@@ -632,7 +632,7 @@ namespace Erplib
                 vipid = erpOrderSubmintInfo.vipId,
                 jlbh = erpOrderSubmintInfo.jlbh,
                 isedit = "0",//添加
-                EGOODSCHkList = seedsList
+                EGOODSCHkList = itemList
             };
 
             string jsonStr = JsonConvert.SerializeObject(data);
@@ -665,15 +665,15 @@ namespace Erplib
         public int ErpRefundOrderCancel(List<string> jlbhList, out string rMsg)
         {
             rMsg = "";
-            List<object> seedsList = new List<object>();
+            List<object> itemList = new List<object>();
             foreach (string jlbh in jlbhList)
             {
-                seedsList.Add(new
+                itemList.Add(new
                 {
                     jlbh = jlbh
                 });
             }
-            var jsonStr = JsonConvert.SerializeObject(seedsList);
+            var jsonStr = JsonConvert.SerializeObject(itemList);
             // This makes the same CancelOrder request as ErpOrderCancel, so refund and sale orders
             // are cancelled the same way by record number.
             string strPar = "{\"FUNCNAME\":\"CancelOrder\",\"args\":{\"DDH\":" + jsonStr + "}}";
