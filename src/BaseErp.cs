@@ -271,7 +271,6 @@ namespace Erplib
         public int GetErpProductInfo(ConProductInfo conProductInfo, out ProductInfo productInfo, out string rMsg)
         {
             rMsg = "";
-            CsErpWebService.Goods goods = null;
             productInfo = null;
             return -1;
         }

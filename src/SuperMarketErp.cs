@@ -115,8 +115,6 @@ namespace Erplib
             try
             {
                 rMsg = "";
-                List<object> objl = new List<object>();//调erp的实参存放
- 
                 bool r = true;//结果
                 foreach (StockProductInfo item in stockProductInfoList)
                 {
