@@ -787,7 +787,7 @@ namespace Erplib
                                 productNum=countDiscountBill[i].MinCount.ToString(),
                                 promRulesId=i.ToString(),
                                 rateDiscount=countDiscountBill[i].DiscountRate.ToString("F4"),
-                                discountPrice=(((decimal)productDisInfo.productPrice*100 - (decimal)countDiscountBill[i].DiscountPrice)/100).ToString("F4"),
+                                discountPrice=((productDisInfo.productPrice*100 - countDiscountBill[i].DiscountPrice)/100).ToString("F4"),
                                 EvenDiscountRate=countDiscountBill[i].EvenDiscountRate.ToString("F4"),
                                 maxCount=countDiscountBill[i].MaxCount.ToString(),
                                 OddDiscountRate=countDiscountBill[i].OddDiscountRate.ToString("F4"),
