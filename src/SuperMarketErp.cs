@@ -588,7 +588,7 @@ namespace Erplib
                 if (!csErpService.GetGoodsInfo(conProductInfo.barCode, 0, 0, int.Parse(conProductInfo.shopId), ref goods, ref rMsg)
                     || goods == null)
                     return -1;
-                productInfo = GetProductInfoIndexOfGoods(goods);
+                productInfo = GetProductInfoFromGoods(goods);
 
                 // For packaged products the sub-items are loaded by product id and shop.
                 if (productInfo.Packaged)//打包子商品
@@ -617,7 +617,7 @@ namespace Erplib
         /// </summary>
         /// <param name="goods"></param>
         /// <returns></returns>
-        private ProductInfo GetProductInfoIndexOfGoods(CsErpWebService.Goods goods)
+        private ProductInfo GetProductInfoFromGoods(CsErpWebService.Goods goods)
         {
             // Every money field arrives as integer cents and is divided by 100 as a decimal. For
             // example, 1999 becomes 19.99. Counts and ids are copied unchanged. DiscountBillId is
@@ -684,7 +684,7 @@ namespace Erplib
                 // product.
                 foreach (CsErpWebService.Goods goods in goodsList)
                 {
-                    productInfoList.Add(GetProductInfoIndexOfGoods(goods));
+                    productInfoList.Add(GetProductInfoFromGoods(goods));
                 }
                 return 0;
             }
