@@ -422,19 +422,19 @@ namespace Erplib
                     saleMoney = string.IsNullOrEmpty(resultOne.saleMoney) ? 0 : int.Parse(resultOne.saleMoney) };
             }
 
-            int jylx_onlie = 0;
-            int olonline_jlbh = 0;
+            int jylx_number = 0;
+            int online_jlbh_number = 0;
 
             // These strings are checked only after the member lookup has already been sent. A bad
             // jylx or online_jlbh therefore still costs one getvip request, but it stops before
             // the order request.
-            if (!int.TryParse(jylx, out jylx_onlie))
+            if (!int.TryParse(jylx, out jylx_number))
             {
                 rMsg = "渠道类型数据格式无效";
                 return retData;
             }
 
-            if (!int.TryParse(online_jlbh, out olonline_jlbh))
+            if (!int.TryParse(online_jlbh, out online_jlbh_number))
             {
                 rMsg = "线上订单号格式无效";
                 return retData;
@@ -443,7 +443,7 @@ namespace Erplib
             // olderpjlbh is passed through as OriginalBillId, so -1 here means this is not a
             // return.
             retData = SavePreparePayMoney(_goodsList,paramVip, _skydm, _sktno, _fdbh,
-                jylx_onlie, olonline_jlbh, olderpjlbh, _oldsktno, out rMsg);
+                jylx_number, online_jlbh_number, olderpjlbh, _oldsktno, out rMsg);
 
             return retData;
      
@@ -515,30 +515,30 @@ namespace Erplib
             { rMsg = string.Empty; }
 
             
-            int jylx_onlie = 0;
-            int olonline_jlbh = 0;
-            int oolonline_jlbh = 0;
+            int jylx_number = 0;
+            int online_jlbh_number = 0;
+            int oldonline_jlbh_number = 0;
 
-            if (!int.TryParse(jylx, out jylx_onlie))
+            if (!int.TryParse(jylx, out jylx_number))
             {
                 rMsg = "渠道类型数据格式无效";
                 return retData;
             }
 
-            if (!int.TryParse(online_jlbh, out olonline_jlbh))
+            if (!int.TryParse(online_jlbh, out online_jlbh_number))
             {
                 rMsg = "线上订单号格式无效";
                 return retData;
             }
             // oldonline_jlbh must be numeric even when the order is not a return, because it is
             // always parsed and sent as OriginalBillId.
-            if (!int.TryParse(oldonline_jlbh, out oolonline_jlbh))
+            if (!int.TryParse(oldonline_jlbh, out oldonline_jlbh_number))
             {
                 rMsg = "线上退单原单号格式无效";
                 return retData;
             }
 
-            retData = SavePreparePayMoneyNoDiscount(_goodsList, paramVip, _skydm, _sktno, _fdbh,jylx_onlie, olonline_jlbh, oolonline_jlbh,  out rMsg);
+            retData = SavePreparePayMoneyNoDiscount(_goodsList, paramVip, _skydm, _sktno, _fdbh,jylx_number, online_jlbh_number, oldonline_jlbh_number,  out rMsg);
 
             return retData;
 
